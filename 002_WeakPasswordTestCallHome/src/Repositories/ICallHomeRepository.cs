@@ -4,11 +4,11 @@ using WeakPasswordTest.CallHome.Models;
 namespace WeakPasswordTest.CallHome.Repositories
 {
     /// <summary>
-    /// Persists settings; Save takes the whole settings model, not just a license.
+    /// Loads and saves the call-home settings.
     /// </summary>
     public interface ICallHomeRepository
     {
         CallHomeSettingsModel Load();
-        void Save(CallHomeSettingsModel license);
+        void Save(CallHomeSettingsModel settings);
     }
 }
